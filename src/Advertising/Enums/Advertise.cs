@@ -1,0 +1,8 @@
+namespace Acme.Advertising.Enums
+{
+    public enum Advertise
+    {
+        Interstitial,
+        Rewarded
+    }
+}

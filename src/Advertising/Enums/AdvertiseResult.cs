@@ -1,0 +1,11 @@
+namespace Acme.Advertising.Enums
+{
+    public enum AdvertiseResult
+    {
+        Success,
+        Skipped,
+        AlreadyShow,
+        NotSupportedPreload,
+        OnReward
+    }
+}

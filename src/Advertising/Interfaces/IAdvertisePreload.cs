@@ -1,0 +1,9 @@
+using Acme.Advertising.Enums;
+
+namespace Acme.Advertising.Interfaces
+{
+    public interface IAdvertisePreload
+    {
+        AdvertiseResult Preload();
+    }
+}
