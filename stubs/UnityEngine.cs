@@ -14,8 +14,12 @@ namespace UnityEngine
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
     }
 
-    public class AndroidJavaObject
+    public class AndroidJavaObject : IDisposable
     {
+        public void Dispose()
+        {
+        }
+
         public T GetStatic<T>(string fieldName)
         {
             return (T)(object)new AndroidJavaObject();

@@ -45,7 +45,7 @@ namespace Acme.Tests
             var results = new List<AdvertiseResult>();
             string printed = Printed(() => Assert.Equal(AdvertiseResult.Success, ads.Show(Advertise.Rewarded, results.Add)));
             Assert.Contains("initReward(onReward)", printed);
-            Assert.Equal(AdvertiseResult.AlreadyShow, ads.Show(Advertise.Rewarded, results.Add));
+            Assert.Equal(AdvertiseResult.AlreadyShow, ads.Show(Advertise.Rewarded, _ => { }));
             ads.onReward();
             ads.onReward();
             Assert.Equal(new[] { AdvertiseResult.OnReward }, results);

@@ -36,7 +36,6 @@ namespace Acme.Advertising
 
         public AdvertiseResult Show(Advertise advertise, Action<AdvertiseResult> onComplete)
         {
-            m_callback = onComplete;
             // The name passed here matches onReward below.
             InjectedMethod("onReward");
             if (!HasInternet)
@@ -49,6 +48,7 @@ namespace Acme.Advertising
             if (!_providers.ContainsKey(advertise))
                 throw new Exception("No provider for \"" + advertise + "\" type.");
 
+            m_callback = onComplete;
             return _providers[advertise].Show(onComplete);
           
         }
@@ -81,8 +81,8 @@ namespace Acme.Advertising
         }
         public void InjectedMethod(string str)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 
             jo.Call("initReward",str);
 
