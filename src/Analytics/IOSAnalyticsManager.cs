@@ -21,14 +21,14 @@ namespace Acme.Analytics
 
         public void Event(string value, Dictionary<string, object> data)
         {
-            _analytics.ReportEvent(value, FindJosnInHierarchy(data));
+            _analytics.ReportEvent(value, FlattenNestedToJson(data));
         }
 
         /// <summary>
         /// Flattens one level: a nested Dictionary&lt;string, object&gt; value becomes a JSON
         /// string, e.g. {"lvl": {"n": 3}} is sent as "lvl" -&gt; {"n":"3"}.
         /// </summary>
-        private Dictionary<string, object> FindJosnInHierarchy(Dictionary<string, object> data)
+        private Dictionary<string, object> FlattenNestedToJson(Dictionary<string, object> data)
         {
             Dictionary<string, object> result = new Dictionary<string, object>();
 
