@@ -37,7 +37,7 @@ namespace Acme.Advertising
         public AdvertiseResult Show(Advertise advertise, Action<AdvertiseResult> onComplete)
         {
             // The name passed here matches onReward below.
-            InjectedMethod("onReward");
+            InitReward("onReward");
             if (!HasInternet)
                 return AdvertiseResult.Skipped;
             // Shows are throttled by the countdown built with 2f; a call before it finishes
@@ -79,12 +79,12 @@ namespace Acme.Advertising
                 m_callback=null;
             }
         }
-        public void InjectedMethod(string str)
+        public void InitReward(string callbackName)
         {
             using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
             using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
 
-            jo.Call("initReward",str);
+            jo.Call("initReward",callbackName);
 
         }
     }
