@@ -34,9 +34,9 @@ namespace Acme.Analytics
 
             foreach (KeyValuePair<string, object> pair in data)
             {
-                if (pair.Value is Dictionary<string, object>)
+                if (pair.Value is Dictionary<string, object> nested)
                 {
-                    result.Add(pair.Key, FromDictionaryToJson(pair.Value as Dictionary<string, object>));
+                    result.Add(pair.Key, FromDictionaryToJson(nested));
                 }
                 else
                 {
