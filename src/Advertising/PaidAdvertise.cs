@@ -9,7 +9,7 @@ namespace Acme.Advertising
 {
     public class PaidAdvertise : IAdvertiseManager
     {
-        public System.Action<AdvertiseResult> m_callback;
+        public Action<AdvertiseResult> m_callback;
 
         private readonly Utils.Countdown _timer = new Utils.Countdown(2f);
 
@@ -63,10 +63,10 @@ namespace Acme.Advertising
 
             var provider = _providers[advertise];
             // Providers without IAdvertisePreload get NotSupportedPreload instead of an exception.
-            if (!(provider is IAdvertisePreload))
+            if (!(provider is IAdvertisePreload preload))
                 return AdvertiseResult.NotSupportedPreload;
 
-            return (provider as IAdvertisePreload).Preload();
+            return preload.Preload();
         }
 
         public void onReward()
